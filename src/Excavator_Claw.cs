@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Excavator_Claw : MonoBehaviour
+{
+    public GameObject TreeLog;
+}
